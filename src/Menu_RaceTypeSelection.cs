@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The race-type panel on the menu's object: keeps the level picked on the level panels, with its
+/// jumps and coins, and shows them.
+/// </summary>
+public class Menu_RaceTypeSelection : MonoBehaviour {
+
+	public Text levelText, jumpsText, coinsText;
+
+	public int level, jumps, coins;
+
+	public void SetLapsAndOpponentValues (int level, int jumps, int coins) {
+		this.level = level;
+		this.jumps = jumps;
+		this.coins = coins;
+		levelText.text = level.ToString ();
+		jumpsText.text = jumps.ToString ();
+		coinsText.text = coins.ToString ();
+	}
+}
