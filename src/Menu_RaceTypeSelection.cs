@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Menu_RaceTypeSelection : MonoBehaviour {
 
-	public Text levelText, jumpsText, coinsText;
+	public Text levelText, totalJumpsText, totalCoinsText;
 
 	public int level, jumps, coins;
 
@@ -16,7 +16,7 @@ public class Menu_RaceTypeSelection : MonoBehaviour {
 		this.jumps = jumps;
 		this.coins = coins;
 		levelText.text = level.ToString ();
-		jumpsText.text = jumps.ToString ();
-		coinsText.text = coins.ToString ();
+		totalJumpsText.text = jumps.ToString ();
+		totalCoinsText.text = coins.ToString ();
 	}
 }
