@@ -306,9 +306,6 @@ public class MenuManagerScript : MonoBehaviour {
 			UnLockAllCars ();
 		}
 
-		// The indices are clamped every frame because Next and Prev on the police level list
-		// change plevelIndex without any bounds check. An out-of-range value is pulled back into
-		// range here on the next frame.
 		playerVehicleIndex = Mathf.Clamp (playerVehicleIndex, 0, thiefMenuCars.Count - 1);
 		policeVehicleIndex = Mathf.Clamp (policeVehicleIndex, 0, policeMenuCars.Count - 1);
 		levelIndex = Mathf.Clamp (levelIndex, 0, escapeModeLevels.Count - 1);
@@ -688,7 +685,7 @@ public class MenuManagerScript : MonoBehaviour {
 		} else {
 			policeLevelLockedImage.enabled =true;
 		}
-		plengthText.text = "1";
+		plengthText.text = policeModeLevels [seletectedIndex].plength + " KMS";
 		ptimeText.text = policeModeLevels [seletectedIndex].ptime + "";
 		pcoinsText.text = policeModeLevels [seletectedIndex].pcoins + "";
 		pjumpsText.text = policeModeLevels [seletectedIndex].pjumps + "";
@@ -898,7 +895,6 @@ public class MenuManagerScript : MonoBehaviour {
 	public void SetMobileControlType(string type)
 	{
 		PlayButtonSFX ();
-		type = "Tilt";
 		Debug.Log ("Mobile control set to : " + type);
 		PlayerPrefs.SetString ("MobileControlType", type);
 	}
@@ -923,10 +919,11 @@ public class MenuManagerScript : MonoBehaviour {
 			}
 			break;
 
-		// No bound or UI refresh here, unlike the car and mode cases. Update's clamp keeps
-		// plevelIndex in range.
 		case MenuState.PoliceLevelSelection:
-			plevelIndex++;
+			if (plevelIndex < policeModeLevels.Count - 1) {
+				plevelIndex++;
+				UpdateUIElements ();
+			}
 			break;
 
 		case MenuState.ModeSelection:
@@ -960,7 +957,10 @@ public class MenuManagerScript : MonoBehaviour {
 			break;
 
 		case MenuState.PoliceLevelSelection:
-			plevelIndex--;
+			if (plevelIndex > 0) {
+				plevelIndex--;
+				UpdateUIElements ();
+			}
 			break;
 
 		case MenuState.ModeSelection:
