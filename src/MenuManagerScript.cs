@@ -214,6 +214,9 @@ public class MenuManagerScript : MonoBehaviour {
 
 		PlayerData.LoadCurrency ();
 
+		// Flags must be synced with PlayerPrefs before the car and level panels read them.
+		CheckUnlockState ();
+
 		// Returning from a finished level opens that mode's level selection directly. Clearing the
 		// state first means a later visit to the menu starts at the main panel. menuState is set
 		// here before UpdateUIPanels below shows it.
@@ -232,9 +235,6 @@ public class MenuManagerScript : MonoBehaviour {
 			ToPoliceModeLevelSelection ();
 
 		}
-
-		// Flags must be synced with PlayerPrefs before the car and level panels read them.
-		CheckUnlockState ();
 
 		UpdateUIPanels ();
 
@@ -1054,7 +1054,7 @@ public class MenuManagerScript : MonoBehaviour {
 
 	/// <summary>
 	/// Levels below the completed count get the complete mark, and the rest are cleared. While
-	/// fewer than five are done, the next level gets the to-play mark and its stats are shown.
+	/// fewer than five are done, the next level gets the to-play mark and is picked, its stats shown.
 	/// Example: a count of 2 marks levels 0 and 1 complete and shows level 2. This assumes the
 	/// count never exceeds the list size and that at least five levels exist.
 	/// </summary>
@@ -1075,6 +1075,7 @@ public class MenuManagerScript : MonoBehaviour {
 
 		if (levelsCompleted < 5) {
 			escapeModeLevels [levelsCompleted].levelToPlayImage.gameObject.SetActive (true);
+			levelIndex = levelsCompleted;
 			SetEscapeLevelStats (levelsCompleted);
 		}
 	}
@@ -1098,6 +1099,7 @@ public class MenuManagerScript : MonoBehaviour {
 
 		if (levelsCompleted < 5) {
 			policeModeLevels [levelsCompleted].plevelToPlayImage.gameObject.SetActive (true);
+			plevelIndex = levelsCompleted;
 			SetPoliceLevelStats (levelsCompleted);
 		}
 	}
