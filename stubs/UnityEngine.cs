@@ -260,6 +260,11 @@ namespace UnityEngine {
 			return Values.TryGetValue (key, out value) && value is int ? (int)value : 0;
 		}
 
+		public static float GetFloat (string key) {
+			object value;
+			return Values.TryGetValue (key, out value) && value is float ? (float)value : 0;
+		}
+
 		public static string GetString (string key) {
 			object value;
 			return Values.TryGetValue (key, out value) && value is string ? (string)value : "";
