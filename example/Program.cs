@@ -36,10 +36,11 @@ public static class Program {
 
 		string line;
 		while (!Application.quitRequested && (line = Console.ReadLine ()) != null) {
-			string[] words = line.Trim ().Split (' ', 2);
+			line = line.Trim ();
+			string[] words = line.Split (' ', 2);
 			if (words [0] == "")
 				continue;
-			Console.WriteLine ("> " + line.Trim ());
+			Console.WriteLine ("> " + line);
 			MethodInfo method = typeof (MenuManagerScript).GetMethod (words [0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
 			KeyCode key;
 			try {
