@@ -665,30 +665,30 @@ public class MenuManagerScript : MonoBehaviour {
 		pbraking_StatBar.fillAmount = policeMenuCars [policeVehicleIndex].breakPower / 100;
 	}
 
-	public void SetEscapeLevelStats(int seletectedIndex)
+	public void SetEscapeLevelStats(int selectedIndex)
 	{
-		if (escapeModeLevels [seletectedIndex].unlocked) {
+		if (escapeModeLevels [selectedIndex].unlocked) {
 			escapelevelLockedImage.enabled =false;
 		} else {
 			escapelevelLockedImage.enabled =true;
 		}
-		lengthText.text = escapeModeLevels [seletectedIndex].length + " KMS";
-		timeText.text = escapeModeLevels [seletectedIndex].time + "";
-		coinsText.text = escapeModeLevels [seletectedIndex].coins + "";
-		jumpsText.text = escapeModeLevels [seletectedIndex].jumps + "";
+		lengthText.text = escapeModeLevels [selectedIndex].length + " KMS";
+		timeText.text = escapeModeLevels [selectedIndex].time + "";
+		coinsText.text = escapeModeLevels [selectedIndex].coins + "";
+		jumpsText.text = escapeModeLevels [selectedIndex].jumps + "";
 	}
 
-	public void SetPoliceLevelStats(int seletectedIndex)
+	public void SetPoliceLevelStats(int selectedIndex)
 	{
-		if (policeModeLevels [seletectedIndex].punlocked) {
+		if (policeModeLevels [selectedIndex].punlocked) {
 			policeLevelLockedImage.enabled =false;
 		} else {
 			policeLevelLockedImage.enabled =true;
 		}
-		plengthText.text = policeModeLevels [seletectedIndex].plength + " KMS";
-		ptimeText.text = policeModeLevels [seletectedIndex].ptime + "";
-		pcoinsText.text = policeModeLevels [seletectedIndex].pcoins + "";
-		pjumpsText.text = policeModeLevels [seletectedIndex].pjumps + "";
+		plengthText.text = policeModeLevels [selectedIndex].plength + " KMS";
+		ptimeText.text = policeModeLevels [selectedIndex].ptime + "";
+		pcoinsText.text = policeModeLevels [selectedIndex].pcoins + "";
+		pjumpsText.text = policeModeLevels [selectedIndex].pjumps + "";
 	}
 	public void ToPoliceModeCarSelection()
 	{
@@ -1246,9 +1246,9 @@ public class MenuManagerScript : MonoBehaviour {
 		string pressedButtonName = pressedButton.name;
 		levelIndex = System.Convert.ToInt32 (pressedButtonName) - 1;
 
-		int totalJumps = System.Convert.ToInt32 (pressedButtonName);
+		int levelNumber = System.Convert.ToInt32 (pressedButtonName);
 		UpdateUIElements ();
-		GetComponent<Menu_RaceTypeSelection>().SetLapsAndOpponentValues (totalJumps, escapeModeLevels [levelIndex].jumps, escapeModeLevels [levelIndex].coins);
+		GetComponent<Menu_RaceTypeSelection>().SetLapsAndOpponentValues (levelNumber, escapeModeLevels [levelIndex].jumps, escapeModeLevels [levelIndex].coins);
 	}
 
 	/// <summary>
@@ -1260,9 +1260,9 @@ public class MenuManagerScript : MonoBehaviour {
 		string pressedButtonName = pressedButton.name;
 		plevelIndex = System.Convert.ToInt32 (pressedButtonName) - 1;
 
-		int totalJumps = System.Convert.ToInt32 (pressedButtonName);
+		int levelNumber = System.Convert.ToInt32 (pressedButtonName);
 		UpdateUIElements ();
-		GetComponent<Menu_RaceTypeSelection>().SetLapsAndOpponentValues (totalJumps, policeModeLevels [plevelIndex].pjumps, policeModeLevels [plevelIndex].pcoins);
+		GetComponent<Menu_RaceTypeSelection>().SetLapsAndOpponentValues (levelNumber, policeModeLevels [plevelIndex].pjumps, policeModeLevels [plevelIndex].pcoins);
 	}
 
 	public void OnNoButtonPressed()
