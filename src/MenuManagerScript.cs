@@ -763,7 +763,6 @@ public class MenuManagerScript : MonoBehaviour {
 	public void ToLevelSelection()
 	{
 		PlayButtonSFX ();
-		string mode = PlayerPrefs.GetString (GameConstants.GAME_MODE);
 		if(modeIndex == 0)
 		{
 			ToEscapeModeLevelSelection ();
@@ -849,7 +848,7 @@ public class MenuManagerScript : MonoBehaviour {
 		buyButton.gameObject.SetActive (false);
 		carPrice.gameObject.SetActive (false);
 		carPrice_Image.gameObject.SetActive (false);
-		carLockedImage.gameObject.SetActive (false);
+		carLockedImage.SetActive (false);
 		CheckUnlockState ();
 		UpdateUIElements ();
 	}
@@ -1060,8 +1059,7 @@ public class MenuManagerScript : MonoBehaviour {
 	/// </summary>
 	public void SetUIOfEscapeModePanel()
 	{
-		int levelsCompleted = 0;
-		levelsCompleted = PlayerPrefs.GetInt(GameConstants.ESCAPE_COMPLETED_LEVELS_COUNT);
+		int levelsCompleted = PlayerPrefs.GetInt(GameConstants.ESCAPE_COMPLETED_LEVELS_COUNT);
 
 		for(int i=0; i<levelsCompleted;i++) {
 			escapeModeLevels [i].levelCompleteImage.gameObject.SetActive (true);
@@ -1085,8 +1083,7 @@ public class MenuManagerScript : MonoBehaviour {
 	/// </summary>
 	public void SetUIOfPoliceModePanel()
 	{
-		int levelsCompleted = 0;
-		levelsCompleted = PlayerPrefs.GetInt(GameConstants.POLICE_COMPLETED_LEVELS_COUNT);
+		int levelsCompleted = PlayerPrefs.GetInt(GameConstants.POLICE_COMPLETED_LEVELS_COUNT);
 		for(int i=0; i<levelsCompleted;i++) {
 			policeModeLevels [i].plevelCompleteImage.gameObject.SetActive (true);
 			policeModeLevels [i].plevelToPlayImage.gameObject.SetActive (false);

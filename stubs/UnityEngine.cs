@@ -34,10 +34,6 @@ namespace UnityEngine {
 
 		public Transform transform { get; private set; }
 
-		public GameObject gameObject {
-			get { return this; }
-		}
-
 		public void SetActive (bool value) {
 			activeSelf = value;
 		}
